@@ -17,6 +17,7 @@ public abstract class Play
 		Application.LoadLevel("Test");
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
+		Input.keys.Clear();
 		Console.SetOut(output);
 	}
 
