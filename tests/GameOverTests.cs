@@ -1,32 +1,18 @@
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 public class GameOverTests : Play
 {
 	GameOver results;
 
-	// The results screen on its own camera, after a race that ended as outcome.
+	// The results screen after a race that ended as outcome.
 	void Finish(string outcome, int level, int unlockedLevel)
 	{
 		PlayerPrefs.SetString("GameOver", outcome);
 		PlayerPrefs.SetInt("Level", level);
 		PlayerPrefs.SetInt("UnlockedLevel", unlockedLevel);
-		GameObject screen = Make("Results Camera");
-		screen.AddComponent<Camera>();
-		results = screen.AddComponent<GameOver>();
-		results.rateus = Make("Rate Us", active: false);
-		results.rate = Button("Rate", 1, results.rateus.transform);
-		results.fb = Button("Facebook", 2, results.rateus.transform);
-		results.cancel = Button("Cancel", 3, results.rateus.transform);
-		results.levelComplete = Make("Level Complete", active: false);
-		results.timeUp = Make("Times Up", active: false);
-		results.crash = Make("Crash", active: false);
-		foreach (GameObject button in new[] { results.nextButton = Button("Next", 10), results.restartButton = Button("Restart", 11), results.mainMenuButton = Button("Main Menu", 12) })
-			button.SetActive(false);
-		results.loading = Animated("Loading", 1);
-		results.totalEarningTxt = Make("Total").AddComponent<TextMesh>();
-		results.MissionEarning = Make("Mission").AddComponent<TextMesh>();
-		results.timeText = Make("Time").AddComponent<TextMesh>();
+		results = Results();
 		Run(0.1f);
 	}
 

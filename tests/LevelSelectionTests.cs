@@ -1,33 +1,15 @@
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 public class LevelSelectionTests : Play
 {
 	LevelSelection picker;
 
-	// The picker under the main camera: levels 1 to 20 at x 1 to 20, the other buttons beyond.
 	public LevelSelectionTests()
 	{
 		PlayerPrefs.SetInt("TotalEarning", 300);
-		MainCamera();
-		picker = Make("Level Selection").AddComponent<LevelSelection>();
-		picker.Levels = new GameObject[20];
-		for (int i = 0; i < 20; i++)
-			(picker.Levels[i] = Button("Level " + (i + 1), i + 1)).AddComponent<Animation>();
-		picker.page1 = Make("Page 1");
-		picker.page2 = Make("Page 2");
-		picker.leftButton = Button("Left", 30);
-		picker.rightButton = Button("Right", 31);
-		picker.backButton = Button("Back", 32);
-		picker.nextButton = Button("Next", 33);
-		picker.lockDialogOkButton = Button("OK", 34);
-		picker.lockDialog = Animated("Lock Dialog", 2);
-		picker.loading = Animated("Loading", 1);
-		picker.RaceLeftText = Make("Races Left").AddComponent<TextMesh>();
-		picker.RaceLeftText.text = "3 races left";
-		for (int i = 0; i < 3; i++)
-			Make("Race " + i, 0, picker.RaceLeftText.transform).AddComponent<SpriteRenderer>();
-		picker.earning = Make("Earning").AddComponent<TextMesh>();
+		picker = Picker();
 		Run(0.1f);
 	}
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 public class PartsTests : Play
 {
@@ -76,7 +77,7 @@ public class PartsTests : Play
 		Screen.width = 1280;
 		Screen.height = 720;
 		Screen.orientation = ScreenOrientation.AutoRotation;
-		MainCamera();
+		Make("Main Camera", tag: "MainCamera").AddComponent<Camera>();
 		GameObject sprite = Make("Background", 2);
 		sprite.transform.localScale = new Vector3(1, 3, 1);
 		sprite.AddComponent<SpriteRenderer>();

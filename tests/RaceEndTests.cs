@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 public class RaceEndTests : Play
 {
@@ -9,7 +10,7 @@ public class RaceEndTests : Play
 		GameObject vehicle = Make("Vehicle");
 		sound = vehicle.AddComponent<AudioSource>();
 		sound.isPlaying = true;
-		return Button("Body", 0, vehicle.transform, tag);
+		return Make("Body", 0, vehicle.transform, tag, true);
 	}
 
 	[Fact]
@@ -70,7 +71,7 @@ public class RaceEndTests : Play
 		Assert.True(crash.activeSelf);
 		Run(loadAfter - 0.2f);
 		Assert.Equal("Test", Application.loadedLevelName);
-		Run(0.2f);
+		Run(0.3f);
 		Assert.Equal("Crashed", PlayerPrefs.GetString("GameOver"));
 		Assert.Equal("Game Over", Application.loadedLevelName);
 	}

@@ -1,36 +1,18 @@
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 public class TouchraceTests : Play
 {
 	touchrace controls;
 
-	// The race's controls under their own camera, in a level that is already loaded.
+	// The race's controls, in a level that is already loaded.
 	public TouchraceTests()
 	{
 		Application.LoadLevel("Level3");
 		foreach (string key in new[] { "race", "Gear", "WrongGearDecreaseSpeed", "wheeling" })
 			PlayerPrefs.SetInt(key, 5);
-		GameObject race = Make("Race Camera");
-		controls = race.AddComponent<touchrace>();
-		controls.Camra = race.AddComponent<Camera>();
-		race.AddComponent<AudioSource>();
-		controls._CountDown = Make("Count Down").AddComponent<TextMesh>();
-		controls.head = Animated("Head").transform;
-		controls.head.gameObject.SetActive(true);
-		Button("Header", 10, controls.head.transform);
-		Button("Header Switch", 11, tag: "hs");
-		controls.pausebutton = Button("Pause", 20).transform;
-		controls.pauseDialog = Animated("Pause Dialog").transform;
-		for (int i = 0; i < 3; i++)
-			Button("Pause Choice " + i, 21 + i, controls.pauseDialog).AddComponent<SpriteRenderer>();
-		controls.pauseBackGround = Make("Pause Background", active: false).transform;
-		Run(0.1f);
-	}
-
-	static void Finger(float x, TouchPhase phase)
-	{
-		Input.touches.Add(new Touch { position = new Vector2(x, 0), phase = phase });
+		controls = Race();
 		Run(0.1f);
 	}
 
@@ -54,10 +36,6 @@ public class TouchraceTests : Play
 	[Fact]
 	public void HeldButtonsSetTheirControlsAndReleasingClearsThem()
 	{
-		Button("Accelerate", 1, tag: "race");
-		Button("Brake", 2, tag: "reverse");
-		Button("Camera", 3, tag: "cambutton");
-		Button("Gear", 4);
 		Finger(1, TouchPhase.Began);
 		Assert.Equal(1, PlayerPrefs.GetFloat("race"));
 		Finger(1, TouchPhase.Stationary);
