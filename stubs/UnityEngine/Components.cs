@@ -62,9 +62,9 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
 			hitInfo = new RaycastHit { distance = float.MaxValue };
+			System.Numerics.Vector3 start = ray.origin.numerics, scale = System.Numerics.Vector3.One / ray.direction.numerics;
 			foreach (GameObject o in Engine.objects.Where(o => o.activeInHierarchy && o.collider != null && o.collider.enabled))
 			{
-				System.Numerics.Vector3 start = ray.origin.numerics, scale = System.Numerics.Vector3.One / ray.direction.numerics;
 				System.Numerics.Vector3 half = o.transform.localScale.numerics / 2, centre = o.transform.position.numerics;
 				System.Numerics.Vector3 a = (centre - half - start) * scale, b = (centre + half - start) * scale;
 				System.Numerics.Vector3 near = System.Numerics.Vector3.Min(a, b), far = System.Numerics.Vector3.Max(a, b);

@@ -85,7 +85,7 @@ namespace UnityEngine
 		public static Quaternion LookRotation(Vector3 forward)
 		{
 			Vector3 f = forward.normalized;
-			return Euler((float)(-Math.Asin(f.y) * 180 / Math.PI), (float)(Math.Atan2(f.x, f.z) * 180 / Math.PI), 0);
+			return Euler(Degrees(-Math.Asin(f.y)), Degrees(Math.Atan2(f.x, f.z)), 0);
 		}
 
 		public static Quaternion Inverse(Quaternion rotation) { return new Quaternion(System.Numerics.Quaternion.Inverse(rotation.numerics)); }
