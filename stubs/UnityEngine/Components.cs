@@ -83,14 +83,9 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		public bool isPlaying;
 
-		public void PlayOneShot(AudioClip clip)
-		{
-			this.clip = clip;
-			isPlaying = true;
-		}
+		public void PlayOneShot(AudioClip clip) { isPlaying = true; }
 
 		public void Stop() { isPlaying = false; }
 	}
