@@ -28,7 +28,7 @@ for (int second = 0; second < 4; second++)
 foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Stationary })
 {
 	Finger(1, phase);
-	Console.WriteLine("  accelerate touch " + phase + ": race " + PlayerPrefs.GetFloat("race"));
+	Console.WriteLine("  accelerate touch " + phase + ": race " + PlayerPrefs.GetInt("race"));
 }
 Console.WriteLine("  the car enters the goal");
 goal.gameObject.SendMessage("OnTriggerEnter", car.collider);
@@ -48,5 +48,5 @@ static void Until(string level)
 {
 	while (Application.loadedLevelName != level)
 		Engine.Frame(0.1f);
-	Console.WriteLine("  PlayerPrefs: Level " + PlayerPrefs.GetInt("Level") + ", UnlockedLevel " + PlayerPrefs.GetInt("UnlockedLevel") + ", race " + PlayerPrefs.GetInt("race") + " (touch " + PlayerPrefs.GetFloat("race") + "), missionearning " + PlayerPrefs.GetInt("missionearning") + ", GameOver \"" + PlayerPrefs.GetString("GameOver") + "\", TotalEarning " + PlayerPrefs.GetInt("TotalEarning"));
+	Console.WriteLine("  PlayerPrefs: Level " + PlayerPrefs.GetInt("Level") + ", UnlockedLevel " + PlayerPrefs.GetInt("UnlockedLevel") + ", race " + PlayerPrefs.GetInt("race") + ", missionearning " + PlayerPrefs.GetInt("missionearning") + ", GameOver \"" + PlayerPrefs.GetString("GameOver") + "\", TotalEarning " + PlayerPrefs.GetInt("TotalEarning"));
 }

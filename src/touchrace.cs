@@ -65,10 +65,10 @@ public class touchrace : MonoBehaviour {
 						}//end of touch.tag
 						
 						if (hit.collider.tag == "race") {
-							PlayerPrefs.SetFloat("race",1);
+							PlayerPrefs.SetInt("race",1);
 						}//end of touch.tag
 						if (hit.collider.tag == "reverse") {
-							PlayerPrefs.SetFloat("race",-1);
+							PlayerPrefs.SetInt("race",-1);
 						}
 						
 						
@@ -107,10 +107,10 @@ public class touchrace : MonoBehaviour {
 						}
 						
 						if (hit.collider.tag == "race") {
-							PlayerPrefs.SetFloat("race",1);
+							PlayerPrefs.SetInt("race",1);
 						}//end of touch.tag
 						if (hit.collider.tag == "reverse") {
-							PlayerPrefs.SetFloat("race",-1);
+							PlayerPrefs.SetInt("race",-1);
 						}
 
 
@@ -121,7 +121,7 @@ public class touchrace : MonoBehaviour {
 						}//end of touch.tag
 						
 						if (hit.collider.tag == "race") {
-							PlayerPrefs.SetFloat("race",0);
+							PlayerPrefs.SetInt("race",0);
 						}//end of touch.tag
 						if (hit.collider.name == "Gear") {
 
@@ -131,7 +131,7 @@ public class touchrace : MonoBehaviour {
 						
 						}
 						if (hit.collider.tag == "reverse") {
-							PlayerPrefs.SetFloat("race",0);
+							PlayerPrefs.SetInt("race",0);
 						}
 
 						

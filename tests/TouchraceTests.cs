@@ -37,15 +37,15 @@ public class TouchraceTests : Play
 	public void HeldButtonsSetTheirControlsAndReleasingClearsThem()
 	{
 		Finger(1, TouchPhase.Began);
-		Assert.Equal(1, PlayerPrefs.GetFloat("race"));
+		Assert.Equal(1, PlayerPrefs.GetInt("race"));
 		Finger(1, TouchPhase.Stationary);
-		Assert.Equal(1, PlayerPrefs.GetFloat("race"));
+		Assert.Equal(1, PlayerPrefs.GetInt("race"));
 		Finger(1, TouchPhase.Ended);
-		Assert.Equal(0, PlayerPrefs.GetFloat("race"));
+		Assert.Equal(0, PlayerPrefs.GetInt("race"));
 		Finger(2, TouchPhase.Stationary);
-		Assert.Equal(-1, PlayerPrefs.GetFloat("race"));
+		Assert.Equal(-1, PlayerPrefs.GetInt("race"));
 		Finger(2, TouchPhase.Canceled);
-		Assert.Equal(0, PlayerPrefs.GetFloat("race"));
+		Assert.Equal(0, PlayerPrefs.GetInt("race"));
 
 		Finger(3, TouchPhase.Began);
 		Assert.Equal(1, PlayerPrefs.GetInt("camChange"));
