@@ -104,13 +104,9 @@ namespace UnityEngine
 		}
 	}
 
-	public class Renderer : Component
+	public class SpriteRenderer : Component
 	{
 		public bool enabled = true;
-	}
-
-	public class SpriteRenderer : Renderer
-	{
 		public Color color = new Color(1, 1, 1, 1);
 	}
 
