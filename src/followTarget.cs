@@ -22,6 +22,6 @@ public class followTarget : MonoBehaviour {
 			
 			transform.rotation = target.transform.rotation;
 		}
-		transform.localPosition = new Vector3(target.transform.localPosition.x,transform.transform.localPosition.y,target.transform.localPosition.z);
+		transform.localPosition = new Vector3(target.transform.localPosition.x,transform.localPosition.y,target.transform.localPosition.z);
 	}
 }
