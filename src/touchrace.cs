@@ -26,11 +26,11 @@ public class touchrace : MonoBehaviour {
 		PlayerPrefs.SetInt("Gear",0);
 		PlayerPrefs.SetInt("WrongGearDecreaseSpeed", 0);
 		PlayerPrefs.SetInt("wheeling",0);
-		InvokeRepeating("loopy", 1, 1);
+		InvokeRepeating("countDownTick", 1, 1);
 
 	}
 
-	void loopy(){
+	void countDownTick(){
 
 		_count--;
 		if(_count > 0){
@@ -151,14 +151,14 @@ public class touchrace : MonoBehaviour {
 						if(hit.collider.transform == pauseDialog.GetChild(0)){
 							Time.timeScale = 1; 
 							pauseDialog.animation.Play();
-							StartCoroutine ("waitt" );
+							StartCoroutine ("waitandresume" );
 							(pauseDialog.GetChild(0)).GetComponent<SpriteRenderer>().color = new Color(1,1,1,1f);
 
 						}
 						
 						if(hit.collider.transform == pauseDialog.GetChild(1)){
 							Time.timeScale = 1; 
-							StartCoroutine ("waittt" );
+							StartCoroutine ("waitandloadrestart" );
 							pauseDialog.animation.Play(); 
 								(pauseDialog.GetChild(1)).GetComponent<SpriteRenderer>().color = new Color(1,1,1,1f);
 								}
@@ -167,7 +167,7 @@ public class touchrace : MonoBehaviour {
 							pauseDialog.animation.Play();
 							Time.timeScale = 1;
 							
-							StartCoroutine ("waitttt" );
+							StartCoroutine ("waitandloadmenu" );
 
 								(pauseDialog.GetChild(2)).GetComponent<SpriteRenderer>().color = new Color(1,1,1,1f);
 
@@ -180,17 +180,17 @@ public class touchrace : MonoBehaviour {
 		}
 		
 	}//end of update
-	IEnumerator waitt (){
+	IEnumerator waitandresume (){
 		yield return new WaitForSeconds (1);
 		pauseDialog.gameObject.SetActive (false);
 		pauseBackGround.gameObject.SetActive (false);
 		StopCoroutine ("waitt_RE");
 	}
-	IEnumerator waitttt (){
+	IEnumerator waitandloadmenu (){
 		yield return new WaitForSeconds (1);
 		Application.LoadLevel("Vehicle Selection");
 	}
-	IEnumerator waittt (){
+	IEnumerator waitandloadrestart (){
 		yield return new WaitForSeconds (1);
 		Application.LoadLevel(Application.loadedLevel);
 	}
