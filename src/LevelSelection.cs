@@ -92,7 +92,7 @@ public class LevelSelection : MonoBehaviour
 			if(Input.GetMouseButtonDown(0))
 			{
 
-				buttonUpFunction(hit);
+				buttonDownFunction(hit);
                 buttonUpExtraFunction(hit);
 			}
 
@@ -113,7 +113,7 @@ public class LevelSelection : MonoBehaviour
             loading.SetActive(true);
             loading.transform.animation.Play();
             loading.transform.GetChild(0).animation.Play();
-            StartCoroutine("waitandplay1");
+            StartCoroutine("waitandloadmenu");
             
         }
 	}
@@ -145,7 +145,7 @@ public class LevelSelection : MonoBehaviour
             loading.SetActive(true);
             loading.transform.animation.Play();
             loading.transform.GetChild(0).animation.Play();
-            StartCoroutine("waitandplay1");
+            StartCoroutine("waitandloadmenu");
 		}
 
 
@@ -154,7 +154,7 @@ public class LevelSelection : MonoBehaviour
 
     }
 	
-	private void buttonUpFunction(RaycastHit mhit)
+	private void buttonDownFunction(RaycastHit mhit)
 	{
 		
 		for(int i=0 ; i < Levels.Length ; i++)
@@ -291,7 +291,7 @@ public class LevelSelection : MonoBehaviour
 	}
 
 
-    IEnumerator waitandplay1()
+    IEnumerator waitandloadmenu()
     {
         yield return new WaitForSeconds(0.5f);
         Application.LoadLevel("Vehicle Selection");
