@@ -16,11 +16,11 @@ public class loadgame : MonoBehaviour {
 		PlayerPrefs.SetInt ("saveMe", 0);
 		PlayerPrefs.SetInt ("chartboost", 0);
 		
-		StartCoroutine ("loadgamee");
+		StartCoroutine ("waitandloadmenu");
 	}
 
 	
-	IEnumerator loadgamee (){
+	IEnumerator waitandloadmenu (){
 		yield return new WaitForSeconds(2);
 		
 		Application.LoadLevel("Vehicle Selection");
